@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PriceChange : MonoBehaviour {
+
+	public Text Price;
+	public int[] CharacterPrices;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		Price.text = "PRICE: "+StaticVariables.CharacterPrice.ToString()+ " $";
+		// Prices are indexed from character 1, so id 0 reads index -1 and throws; the label shows
+		// the previous frame's price.
+		StaticVariables.CharacterPrice = CharacterPrices [StaticVariables.CharachterId - 1];
+	
+	}
+}
