@@ -12,10 +12,9 @@ public class PriceChange : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Price.text = "PRICE: "+StaticVariables.CharacterPrice.ToString()+ " $";
-		// Prices are indexed from character 1, so id 0 reads index -1 and throws; the label shows
-		// the previous frame's price.
+		// Prices are indexed from character 1, so id 0 reads index -1 and throws.
 		StaticVariables.CharacterPrice = CharacterPrices [StaticVariables.CharachterId - 1];
+		Price.text = "PRICE: "+StaticVariables.CharacterPrice.ToString()+ " $";
 	
 	}
 }
