@@ -32,14 +32,14 @@ public static class Scenes {
 			}
 			return true;
 		}
-		bool known = words.Length switch {
-			1 when words[0] == "rightclick" => true,
+		bool rightClick = words.Length == 1 && words[0] == "rightclick";
+		bool known = rightClick || words.Length switch {
 			1 => Tap(words[0]),
 			2 when words[0] == "show" || words[0] == "hide" => Show(words[1], words[0] == "show"),
 			3 when words[1] == "=" => Set(words[0], words[2]),
 			_ => false,
 		};
-		Engine.Frame(FrameTime, line.Trim() == "rightclick" ? 1 : -1);
+		Engine.Frame(FrameTime, rightClick ? 1 : -1);
 		return known;
 	}
 
