@@ -269,10 +269,10 @@ public class GameController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Pads single digits, e.g. 7 gives "07"; negative values also get a leading zero.
+	/// Pads single digits, e.g. 7 gives "07"; negative values are not padded.
 	/// </summary>
 	string ToDualDigit(int value) {
-		if(value< 10) {
+		if(value >= 0 && value< 10) {
 			return "0" + value;
 		} else {
 			return string.Empty + value;
@@ -399,8 +399,8 @@ public class GameController : MonoBehaviour {
 
 	public void PauseButtonPressed(){
 		AdNetwork.ShowChartBoost ();
-		// The pause sets timeScale to 0, and it is set back to 1 on resume and by the menu scenes
-		// on load.
+		// The pause sets timeScale to 0, and it is set back to 1 on resume, on restart and by the
+		// menu scenes on load.
 		Time.timeScale = 0f;
 		PauseScreen.SetActive (true);
 	}
@@ -416,6 +416,7 @@ public class GameController : MonoBehaviour {
 	}
 	
 	public void RestartButtonPause(){		
+		Time.timeScale = 1f;
 		SceneManager.LoadScene ("GamePlay");
 	}
 

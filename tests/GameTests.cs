@@ -310,8 +310,8 @@ public class GameTests {
 		Run("ResumeButtonPressed");
 		Assert.Equal((1f, false), (Time.timeScale, Shown("PauseScreen")));
 		var paused = Controller;
-		Run("RestartButtonPause");
-		Assert.NotSame(paused, Controller);
+		Run("PauseButtonPressed", "RestartButtonPause");
+		Assert.Equal((false, 1f), (ReferenceEquals(paused, Controller), Time.timeScale));
 		Run("HomeButtonPause");
 		Assert.Equal("MainMenu", Scene);
 	}
