@@ -229,22 +229,15 @@ public class GameController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shows minutes and seconds only, e.g. 125.7 gives "02:05"; hours and fraction are worked out
-	/// but not used.
+	/// Shows minutes and seconds only, e.g. 125.7 gives "02:05".
 	/// </summary>
 	string ToHourseMinutesSeconds(float seconds) {
 		
 		float secs = seconds % (60);
 		
-		float fraction = secs * 1000;
-		fraction = (fraction % 100);
-		
 		int mins = (int)seconds / 60;
-		int hours = (mins / 60);
-		string separator = " ";
-		separator = ":";
 		
-		return ToDualDigit (mins) + separator + ToDualDigit ((int)secs);
+		return ToDualDigit (mins) + ":" + ToDualDigit ((int)secs);
 		
 	}
 	
@@ -252,13 +245,7 @@ public class GameController : MonoBehaviour {
 		
 		float secs = seconds % (60);
 		
-		float fraction = secs * 1000;
-		fraction = (fraction % 100);
-		
 		int mins = (int)seconds / 60;
-		int hours = (mins / 60);
-		string separator = " ";
-		separator = ":";
 		
 		if (ToDualDigit((int)secs).Equals("00")) {
 			return ToDualDigit(mins) + "Minutes";       
