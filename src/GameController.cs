@@ -73,7 +73,7 @@ public class GameController : MonoBehaviour {
 		Baby = BaBies[StaticVariables.CharachterId];
 		// The first child of each baby is taken to be its direction arrow.
 		DirectionArrow = Baby.transform.GetChild (0).gameObject;
-		BabyCloth = BabyMeshes [StaticVariables.CharachterId].gameObject;
+		BabyCloth = BabyMeshes [StaticVariables.CharachterId];
 		Baby.transform.position = BabyPositions[StaticVariables.levelId - 1].transform.position;
 		Baby.transform.rotation = BabyPositions[StaticVariables.levelId - 1].transform.rotation;
 		Baby.SetActive (true);
@@ -83,7 +83,7 @@ public class GameController : MonoBehaviour {
 		CurrentLevel.SetActive (true);
 		CurrentLevelProp = LevelProps.transform.GetChild(StaticVariables.levelId - 1).gameObject;
 		CurrentLevelProp.SetActive (true);
-		LevelNo.text = ToDualDigit (StaticVariables.levelId).ToString ();
+		LevelNo.text = ToDualDigit (StaticVariables.levelId);
 		switch (StaticVariables.levelId) {
 		case 1:
 			ObjectiveText.text = "Welcome To The Baby Toilet Training... Baby Needs to Use Toilet... Take "+ StaticVariables.GenderPronoun +" to the Wash Room.";
