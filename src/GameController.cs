@@ -143,13 +143,13 @@ public class GameController : MonoBehaviour {
 			ObjectivePanel.SetActive(true);
 			StaticVariables.onetime = true;
 		}		
-		if (StaticVariables.levelId == 7 && StaticVariables.PickedToys == 7 && !StaticVariables.onetime) {
+		if (StaticVariables.levelId == 7 && StaticVariables.PickedToys == StaticVariables.TotalToys && !StaticVariables.onetime) {
 			StaticVariables.ParkingCounter ++;
 			ObjectiveText.text = "Well Done! Now Take Baby to the Baby WashBasin to Wash "+ StaticVariables.GenderPronoun +" Hands...";
 			ObjectivePanel.SetActive(true);
 			StaticVariables.onetime = true;
 		}
-		if (StaticVariables.levelId == 9 && StaticVariables.PickedCandies == 12 && !StaticVariables.onetime) {
+		if (StaticVariables.levelId == 9 && StaticVariables.PickedCandies == StaticVariables.TotalCandies && !StaticVariables.onetime) {
 			StaticVariables.ParkingCounter ++;
 			ObjectiveText.text = "Well Done! That Was Sweet... Now Take Baby to the Baby WashBasin to Wash "+ StaticVariables.GenderPronoun +" Hands...";
 			ObjectivePanel.SetActive(true);
