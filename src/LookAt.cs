@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LookAt : MonoBehaviour {
 
-	GameObject parkings;
+	GameObject target;
 	// Use this for initialization
 	void Start () {	
 	}
@@ -11,17 +11,17 @@ public class LookAt : MonoBehaviour {
 	void Update () {
 		// Points the arrow at the first object tagged Target, then Finish, then ToyPick, and hides
 		// it once none remain.
-		parkings = GameObject.FindWithTag("Target");
-		if(parkings){
-			gameObject.transform.LookAt(parkings.transform);  
+		target = GameObject.FindWithTag("Target");
+		if(target){
+			gameObject.transform.LookAt(target.transform);  
 		}else{
-			parkings = GameObject.FindWithTag("Finish");
-			if(parkings){
-				gameObject.transform.LookAt(parkings.transform);  
+			target = GameObject.FindWithTag("Finish");
+			if(target){
+				gameObject.transform.LookAt(target.transform);  
 			}else{
-				parkings = GameObject.FindWithTag("ToyPick");
-				if(parkings){
-					gameObject.transform.LookAt(parkings.transform);  
+				target = GameObject.FindWithTag("ToyPick");
+				if(target){
+					gameObject.transform.LookAt(target.transform);  
 				}else{
 					gameObject.SetActive(false);
 				}
